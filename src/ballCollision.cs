@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class ballCollision: MonoBehaviour
+{
+	public ct_movement Script;
+	private bool catched;
+	private void Start()
+	{
+		Script = GameObject.Find("catching_thing").GetComponent<ct_movement>();
+	}
+
+	private void OnCollisionEnter2D(global::UnityEngine.Collision2D collision)
+	{
+		Script.BallHit();
+		catched = true;
+		Destroy(gameObject);
+	}
+
+	private void OnBecameInvisible()
+	{
+		if (!catched)
+		{
+			Script.BallMissed();
+		}
+		
+		Destroy(gameObject);
+	}
+}
