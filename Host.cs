@@ -7,7 +7,6 @@ public static class Host
 	{
 		var game = new ct_movement { BallPrefab = new GameObject("ball", new Rigidbody2D(), new ballCollision()), ScoreDisplay = new(), HighscoreDisplay = new() };
 		GameObject.scene = [new GameObject("catching_thing", game)];
-		game.transform.position.y = -3.3f;
 		game.gameObject.SendMessage("Start");
 		return game;
 	}

@@ -4,9 +4,11 @@ public class ballCollision: MonoBehaviour
 {
 	public ct_movement Script;
 	private bool catched;
+	private int round;
 	private void Start()
 	{
 		Script = GameObject.Find("catching_thing").GetComponent<ct_movement>();
+		round = Script.round;
 	}
 
 	private void OnCollisionEnter2D(global::UnityEngine.Collision2D collision)
@@ -18,7 +20,7 @@ public class ballCollision: MonoBehaviour
 
 	private void OnBecameInvisible()
 	{
-		if (!catched)
+		if (!catched && round == Script.round)
 		{
 			Script.BallMissed();
 		}

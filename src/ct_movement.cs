@@ -11,6 +11,7 @@ public class ct_movement: MonoBehaviour
 	public Text ScoreDisplay;
 	public Text HighscoreDisplay;
 	public int score;
+	public int round;
 	private bool KeepGoingLeft = true;
 	private bool KeepGoingRight = true;
 	private void Start()
@@ -77,6 +78,7 @@ public class ct_movement: MonoBehaviour
 		Debug.Log("BallMissed");
 		GameOn = false;
 		iffago = true;
+		round++;
 	}
 
 	public void StartGameButtonClick()

@@ -51,7 +51,7 @@ namespace UnityEngine
 	public class Transform
 	{
 		public Vector3 position;
-		public void Translate(Vector2 move) { position.x += move.x; position.y += move.y; }
+		public void Translate(Vector2 move) { position.x += move.x; }
 	}
 	public record struct Vector2(float x, float y)
 	{
@@ -78,7 +78,6 @@ namespace UnityEngine
 	{
 		public static int GetInt(string key) => File.Exists(key) ? int.Parse(File.ReadAllText(key)) : 0;
 		public static void SetInt(string key, int value) => File.WriteAllText(key, value.ToString());
-		// SetInt already wrote the file.
 		public static void Save() { }
 	}
 }
