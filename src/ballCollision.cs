@@ -11,7 +11,7 @@ public class ballCollision: MonoBehaviour
 		round = Script.round;
 	}
 
-	private void OnCollisionEnter2D(global::UnityEngine.Collision2D collision)
+	private void OnCollisionEnter2D(Collision2D collision)
 	{
 		Script.BallHit();
 		catched = true;

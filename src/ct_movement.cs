@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -32,7 +33,7 @@ public class ct_movement: MonoBehaviour
 		}
 		if (!GameOn && iffago)
 		{
-			base.StopCoroutine("BallSpawner");
+			StopCoroutine("BallSpawner");
 			Debug.Log("Game over");
 			if (score > PlayerPrefs.GetInt("highscore"))
 			{
@@ -48,12 +49,12 @@ public class ct_movement: MonoBehaviour
 		{
 			GameOn = true;
 			BallPrefab.GetComponent<Rigidbody2D>().gravityScale = 1.25f;
-			base.StartCoroutine("BallSpawner");
+			StartCoroutine("BallSpawner");
 			Debug.Log("Game on");
 		}
 	}
 
-	private global::System.Collections.IEnumerator BallSpawner()
+	private IEnumerator BallSpawner()
 	{
 		while (true)
 		{
@@ -122,7 +123,7 @@ public class ct_movement: MonoBehaviour
 		StopCoroutine("GoingRight");
 		StopCoroutine("GoingLeft");
 	}
-	private global::System.Collections.IEnumerator GoingRight()
+	private IEnumerator GoingRight()
 	{
 		while (true)
 		{
@@ -130,7 +131,7 @@ public class ct_movement: MonoBehaviour
 			yield return new WaitForEndOfFrame();
 		}
 	}
-	private global::System.Collections.IEnumerator GoingLeft()
+	private IEnumerator GoingLeft()
 	{
 		while (true)
 		{
