@@ -97,8 +97,7 @@ public class ct_movement: MonoBehaviour
 		transform.Translate(Vector2.left * Time.deltaTime * 25f);
 		if (transform.position.x < -11f)
 		{
-			Vector3 position = new Vector3(11f, -3.3f, 0f);
-			transform.position = position;
+			transform.position = new Vector3(11f, -3.3f, 0f);
 		}
 	}
 	private void GoRight()
@@ -106,8 +105,7 @@ public class ct_movement: MonoBehaviour
 		transform.Translate(Vector2.right * Time.deltaTime * 25f);
 		if (transform.position.x > 11f)
 		{
-			Vector3 position = new Vector3(-11f, -3.3f, 0f);
-			transform.position = position;
+			transform.position = new Vector3(-11f, -3.3f, 0f);
 		}
 	}
 	public void StartGoingLeft()
