@@ -8,7 +8,7 @@ public class ct_movement: MonoBehaviour
 	public GameObject BallPrefab;
 	private bool GameOn;
 	private float spawnPoint;
-	private bool iffago = true;
+	private bool gameOverPending = true;
 	public Text ScoreDisplay;
 	public Text HighscoreDisplay;
 	public int score;
@@ -31,7 +31,7 @@ public class ct_movement: MonoBehaviour
 		{
 			GoRight();
 		}
-		if (!GameOn && iffago)
+		if (!GameOn && gameOverPending)
 		{
 			StopCoroutine("BallSpawner");
 			Debug.Log("Game over");
@@ -43,7 +43,7 @@ public class ct_movement: MonoBehaviour
 			}
 			score = 0;
 			ScoreDisplay.text = score.ToString();
-			iffago = false;
+			gameOverPending = false;
 		}
 		if (!GameOn && Input.GetKeyDown(KeyCode.Space))
 		{
@@ -78,7 +78,7 @@ public class ct_movement: MonoBehaviour
 	{
 		Debug.Log("BallMissed");
 		GameOn = false;
-		iffago = true;
+		gameOverPending = true;
 		round++;
 	}
 
